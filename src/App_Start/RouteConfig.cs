@@ -1,0 +1,17 @@
+using System.Web.Mvc;
+using System.Web.Routing;
+namespace mypharmacy
+{
+    public class RouteConfig
+    {
+        public static void RegisterRoutes(RouteCollection routes)
+        {
+            routes.IgnoreRoute("{resource}.axd/{*pathInfo}");
+            routes.MapRoute(
+                name: "Default",
+                url: "{controller}/{action}/{id}",
+                defaults: new { controller = "Medicine", action = "Medicine", id = UrlParameter.Optional }
+            );
+        }
+    }
+}
