@@ -307,7 +307,7 @@ namespace mypharmacy.Controllers
                 return RedirectToAction("ViewMedicine");
             }
       
-            return HttpNotFound();
+            return RedirectToAction("ViewMedicine");
         }
 
     }
