@@ -1,6 +1,7 @@
 using mypharmacy.Models;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
@@ -18,6 +19,7 @@ namespace mypharmacy.Controllers
         {
             return View();
         }
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             if (Session["username"] == null)
@@ -25,6 +27,10 @@ namespace mypharmacy.Controllers
                 return RedirectToAction("Medicine");
             }
             medicine m = db.medicines.Find(id);
+            if (m == null)
+            {
+                return HttpNotFound();
+            }
             db.medicines.Remove(m);
             db.SaveChanges();
             TempData["msg"] = "<script>alert(' Record has been Deleted...!');</script>";
@@ -107,13 +113,13 @@ namespace mypharmacy.Controllers
                 for (int Sc = 0; Sc < Request.Files.Count; Sc++)
                 {
                     file = Request.Files[Sc];
-                    file.SaveAs(Server.MapPath("~/UplodedImages/" + file.FileName));
+                    if (ImageName(file) != null) file.SaveAs(Server.MapPath("~/UplodedImages/" + ImageName(file)));
                 }
 
                 consumer m = new consumer();
                 m.consumername = medicinename;
                 m.consumerprice = Convert.ToInt32(medicineprice);
-                m.consumerimage = file.FileName;
+                m.consumerimage = ImageName(file);
                 db.consumers.Add(m);
                 db.SaveChanges();
 
@@ -127,13 +133,13 @@ namespace mypharmacy.Controllers
                 for (int Sc = 0; Sc < Request.Files.Count; Sc++)
                 {
                     file = Request.Files[Sc];
-                    file.SaveAs(Server.MapPath("~/UplodedImages/" + file.FileName));
+                    if (ImageName(file) != null) file.SaveAs(Server.MapPath("~/UplodedImages/" + ImageName(file)));
                 }
 
                 healthcare m = new healthcare();
                 m.healthname = medicinename;
                 m.halthprice = Convert.ToInt32(medicineprice);
-                m.healthimage = file.FileName;
+                m.healthimage = ImageName(file);
                 db.healthcares.Add(m);
                 db.SaveChanges();
 
@@ -146,13 +152,13 @@ namespace mypharmacy.Controllers
                 for (int Sc = 0; Sc < Request.Files.Count; Sc++)
                 {
                     file = Request.Files[Sc];
-                    file.SaveAs(Server.MapPath("~/UplodedImages/" + file.FileName));
+                    if (ImageName(file) != null) file.SaveAs(Server.MapPath("~/UplodedImages/" + ImageName(file)));
                 }
 
                 surgical m = new surgical();
                 m.surgicalname = medicinename;
                 m.surgicalprice = Convert.ToInt32(medicineprice);
-                m.surgicalimage = file.FileName;
+                m.surgicalimage = ImageName(file);
                 db.surgicals.Add(m);
                 db.SaveChanges();
 
@@ -171,13 +177,13 @@ namespace mypharmacy.Controllers
                 for (int Sc = 0; Sc < Request.Files.Count; Sc++)
                 {
                     file = Request.Files[Sc];
-                    file.SaveAs(Server.MapPath("~/UplodedImages/" + file.FileName));
+                    if (ImageName(file) != null) file.SaveAs(Server.MapPath("~/UplodedImages/" + ImageName(file)));
                 }
 
                 medicine m = new medicine();
                 m.medicinename = medicinename;
                 m.medicineprice = Convert.ToInt32(medicineprice);
-                m.medicineimage = file.FileName;
+                m.medicineimage = ImageName(file);
                 db.medicines.Add(m);
                 db.SaveChanges();
 
@@ -185,6 +191,12 @@ namespace mypharmacy.Controllers
                 return Redirect("AddMedicine");
             }
             return Redirect("Httpnotfound");
+        }
+        // The uploaded file's own name, without any folder, or null when it is no image.
+        static string ImageName(HttpPostedFileBase file)
+        {
+            string name = Path.GetFileName(file?.FileName ?? "");
+            return new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".webp" }.Contains(Path.GetExtension(name).ToLowerInvariant()) ? name : null;
         }
         public ActionResult Edit(int id)
         {
@@ -250,7 +262,7 @@ namespace mypharmacy.Controllers
         [HttpPost]
         public ActionResult Edit(mysingle s)
         {
-            if (Session["ctgry"].ToString().Equals("medicine"))
+            if (Convert.ToString(Session["ctgry"]).Equals("medicine"))
             {
                 medicine m = new medicine();
                 m.Id = s.Id;
@@ -263,7 +275,7 @@ namespace mypharmacy.Controllers
                 TempData["msg"] = "<script>alert(' Record has been Saved...!');</script>";
                 return RedirectToAction("ViewMedicine");
             }
-            else if (Session["ctgry"].ToString().Equals("healthcare"))
+            else if (Convert.ToString(Session["ctgry"]).Equals("healthcare"))
             {
                 healthcare c=new healthcare();
                 c.Id = s.Id;
@@ -276,7 +288,7 @@ namespace mypharmacy.Controllers
                 TempData["msg"] = "<script>alert(' Record has been Saved...!');</script>";
 
             }
-            else if (Session["ctgry"].ToString().Equals("consumer"))
+            else if (Convert.ToString(Session["ctgry"]).Equals("consumer"))
             {
                 consumer m = new consumer();
                 m.Id = s.Id;
@@ -289,7 +301,7 @@ namespace mypharmacy.Controllers
                 TempData["msg"] = "<script>alert(' Record has been Saved...!');</script>";
 
             }
-            else if (Session["ctgry"].ToString().Equals("surgical"))
+            else if (Convert.ToString(Session["ctgry"]).Equals("surgical"))
             {
                 surgical m = new surgical();
                 m.Id = s.Id;
@@ -310,6 +322,11 @@ namespace mypharmacy.Controllers
             return RedirectToAction("ViewMedicine");
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) db.Dispose();
+            base.Dispose(disposing);
+        }
     }
 
    
