@@ -59,5 +59,10 @@ namespace mypharmacy.Controllers
             }
             return View();
         }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) db.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

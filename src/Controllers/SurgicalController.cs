@@ -11,5 +11,10 @@ namespace mypharmacy.Controllers
         {
             return View(db.surgicals.ToList());
         }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) db.Dispose();
+            base.Dispose(disposing);
+        }
     }
     }

@@ -22,5 +22,10 @@ namespace mypharmacy.Controllers
             Session["username"] = u.Email;
             return RedirectToAction("ViewMedicine", "Medicine");
         }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) db.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }
