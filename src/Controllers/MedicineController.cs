@@ -110,9 +110,9 @@ namespace mypharmacy.Controllers
             {
 
                 HttpPostedFileBase file = null;
-                for (int Sc = 0; Sc < Request.Files.Count; Sc++)
+                for (int i = 0; i < Request.Files.Count; i++)
                 {
-                    file = Request.Files[Sc];
+                    file = Request.Files[i];
                     if (ImageName(file) != null) file.SaveAs(Server.MapPath("~/UplodedImages/" + ImageName(file)));
                 }
 
@@ -130,9 +130,9 @@ namespace mypharmacy.Controllers
             {
 
                 HttpPostedFileBase file = null;
-                for (int Sc = 0; Sc < Request.Files.Count; Sc++)
+                for (int i = 0; i < Request.Files.Count; i++)
                 {
-                    file = Request.Files[Sc];
+                    file = Request.Files[i];
                     if (ImageName(file) != null) file.SaveAs(Server.MapPath("~/UplodedImages/" + ImageName(file)));
                 }
 
@@ -149,9 +149,9 @@ namespace mypharmacy.Controllers
             if (ctgry == "surgical")
             {
                 HttpPostedFileBase file = null;
-                for (int Sc = 0; Sc < Request.Files.Count; Sc++)
+                for (int i = 0; i < Request.Files.Count; i++)
                 {
-                    file = Request.Files[Sc];
+                    file = Request.Files[i];
                     if (ImageName(file) != null) file.SaveAs(Server.MapPath("~/UplodedImages/" + ImageName(file)));
                 }
 
@@ -174,9 +174,9 @@ namespace mypharmacy.Controllers
 
 
                 HttpPostedFileBase file = null;
-                for (int Sc = 0; Sc < Request.Files.Count; Sc++)
+                for (int i = 0; i < Request.Files.Count; i++)
                 {
-                    file = Request.Files[Sc];
+                    file = Request.Files[i];
                     if (ImageName(file) != null) file.SaveAs(Server.MapPath("~/UplodedImages/" + ImageName(file)));
                 }
 
